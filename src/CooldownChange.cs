@@ -10,7 +10,7 @@ namespace CrowbarTweaks
 {
     [BepInDependency("com.bepis.r2api", BepInDependency.DependencyFlags.HardDependency)]
     [BepInPlugin("com.garteRix.CooldownChange", "CooldownChange", "1.0.0")]
-    public class MyModName : BaseUnityPlugin
+    public class CooldownChange : BaseUnityPlugin
     {
         public void Awake()
         {
